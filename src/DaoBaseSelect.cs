@@ -308,12 +308,12 @@ namespace Zendanex.Servicios.DataAccess.Base
         #endregion
 
         /// <summary>
-        /// Page 1 with size 10 gives 0, which is raised to 1; page 3 gives 20. Together with the
-        /// end row above, pages are 1 to 10, 20 to 29, and so on.
+        /// Page 1 with size 10 gives 1; page 3 gives 21. Together with the end row above, pages
+        /// are 1 to 10, 11 to 20, and so on; a start below 1 is raised to 1.
         /// </summary>
         public static Int32 GetStartIndexPage(int iPage, int iPageLength)
         {
-            Int32 startRowIndex = ((iPage - 1) * iPageLength);
+            Int32 startRowIndex = ((iPage - 1) * iPageLength) + 1;
             if( startRowIndex <=0 )
                 startRowIndex = 1;
             return startRowIndex;

@@ -61,9 +61,8 @@ namespace Zendanex.Servicios.DataAccess.Base
 
           public static Guid GetGuid(object iObj)
           {
-              // A null maps to a new random Guid, so two reads of the same null give different
-              // values.
-              return Convert.IsDBNull(iObj) ? Guid.NewGuid() : (Guid)iObj;
+              // A null maps to Guid.Empty, like the other mappers' fixed values.
+              return Convert.IsDBNull(iObj) ? Guid.Empty : (Guid)iObj;
           }
     }
 }
