@@ -41,7 +41,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                 connection.Open();
                 cmd.Connection = connection;
                 MySqlCommandBuilder.DeriveParameters(cmd);
-                cmd.Connection = null;
             }
             if (cmd.Parameters.Count != iParameterValues.Length)
                 throw new InvalidOperationException(string.Format(
@@ -78,14 +77,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             {
                 connection.Open();
                 iCommand.Connection = connection;
-                try
-                {
-                    return iCommand.ExecuteNonQuery();
-                }
-                finally
-                {
-                    iCommand.Connection = null;
-                }
+                return iCommand.ExecuteNonQuery();
             }
         }
 
