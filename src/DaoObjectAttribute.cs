@@ -29,7 +29,7 @@ namespace Zendanex.Servicios.DataAccess.Base
         private SortedList<string, DaoFieldAttribute> paFields;
         /// <summary>
         /// The object name is upper-cased. The four allow flags follow only from the object type: a
-        /// table allows everything, and a view allows update and delete but not insert or select.
+        /// table allows everything, and a view allows select, update and delete but not insert.
         /// </summary>
         public DaoObjectAttribute(string isbObjectName, EnumDBObjecType iObjType,
           SortedList<string, DaoFieldAttribute> ipaField)
@@ -50,6 +50,7 @@ namespace Zendanex.Servicios.DataAccess.Base
                     boAllowDelete = true;
                     break;
                 case EnumDBObjecType.View:
+                    boAllowSelect = true;
                     boAllowUpdate = true;
                     boAllowDelete = true;
                     break;

@@ -41,8 +41,8 @@ namespace Zendanex.Servicios.DataAccess.Base.Tests
 
             DaoObjectAttribute view = DaoObjectAttribute.GetObjectAttribute(typeof(Empleado));
             Assert.Equal("VWEMPLEADO", view.Name);
-            Assert.False(view.InsertAllow || view.SelectAllow);
-            Assert.True(view.UpdateAllow && view.DeleteAllow);
+            Assert.False(view.InsertAllow);
+            Assert.True(view.SelectAllow && view.UpdateAllow && view.DeleteAllow);
             Assert.Equal(new[] { "CARGO", "DOCUMENTO" }, view.Fields.Keys);
 
             Assert.Null(DaoObjectAttribute.GetObjectAttribute(typeof(Persona)));
