@@ -23,9 +23,9 @@ namespace Zendanex.Servicios.DataAccess.Base
         {
             // Each value is read once, when the instance is built; a missing key leaves the field
             // null rather than throwing.
-            connexionOLTP = System.Configuration.ConfigurationSettings.AppSettings["Zendanex.SQL.OLTP.Conexion"];
-            connexionLOG = System.Configuration.ConfigurationSettings.AppSettings["Zendanex.SQL.LOG.Conexion"];
-            connexionAUD = System.Configuration.ConfigurationSettings.AppSettings["Zendanex.SQL.AUD.Conexion"];          
+            connexionOLTP = System.Configuration.ConfigurationSettings.AppSettings[Constants.ConnexionNameOLTP];
+            connexionLOG = System.Configuration.ConfigurationSettings.AppSettings[Constants.ConnexionNameLOG];
+            connexionAUD = System.Configuration.ConfigurationSettings.AppSettings[Constants.ConnexionNameAUD];          
         }
         
 
